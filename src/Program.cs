@@ -29,7 +29,7 @@ namespace WHOis
         /// </summary>
         /// <param name="dominio">Dominio que se consultará</param>
         /// <param name="registrador">Registrador donde se consultará el dominio</param>
-        static void consultar(string dominio, string registrador)
+        internal static void consultar(string dominio, string registrador)
         {
             try
             {
@@ -61,9 +61,6 @@ namespace WHOis
                 try
                 {
                     strmRecive = new StreamReader(bfWhois);
-                    StreamWriter strcon = new StreamWriter(Console.OpenStandardOutput());
-                    strcon.AutoFlush = true;
-                    Console.SetOut(strcon);
                     while (strmRecive == null)
                     {
                         Thread.Sleep(100);
